@@ -154,7 +154,7 @@ namespace TorneVo
             
             tb1.Text = set1.pathlog;
 
-            if (const_app.typeSoft == const_app.Tsoft.HHX)
+            if (const_app.typeSoft == const_app.Tsoft.PROGHEX)
             {
                 cboxBin.Visible = true;
                 cboxLogPorts.Visible = true;

@@ -1,6 +1,8 @@
 using System;
 using System.Text;
 
+namespace TorneVo
+{
 static class str
 {
     public static int StrToByte(ref byte[] b, string s)
@@ -149,4 +151,5 @@ static class str
         return res;
     }
 
+}
 }

@@ -56,7 +56,7 @@ namespace TorneVo
 
             label1.Text = DbgLog.ToString();
 
-            int soft = const_app.typeSoft;
+            int soft = (int)const_app.typeSoft;
         }
 
         private void button1_Click(object sender, EventArgs e)
