@@ -32,6 +32,8 @@ namespace TorneVo
             SerPort.Init(this);
             usb.DeviceChanged += usb_DeviceChanged;
             Text = const_app.strName + " " + const_app.strVersion;
+            // Mono не вызывает SerialPort.DataReceived: прием по таймеру
+            timerRec.Enabled = Type.GetType("Mono.Runtime") != null;
 
             Top = set.Top;
             Left = set.Left;
@@ -72,6 +74,10 @@ namespace TorneVo
             set.Save();
             FormReg.SaveReg();
             SerPort.CloseComPort();
+            if (RecDataLog.LogFileOpened)
+            {
+                RecDataLog.CloseLogFile();
+            }
         }
 
         //------------ таблица ключей ------------------------------------------
@@ -201,6 +207,14 @@ namespace TorneVo
             if (classSet.LogView != 0 || classSet.LogViewProg != 0)
             {
                 AddText(s);
+            }
+        }
+
+        private void timerRec_Tick(object sender, EventArgs e)
+        {
+            if (SerPort.IsOpen())
+            {
+                SerPort.RecComPort();
             }
         }
 

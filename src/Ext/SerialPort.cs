@@ -142,6 +142,7 @@ namespace TorneVo
             }
             rcnt2 = rcnt1;
 
+            LoggerView.logger(rbuf2, rcnt2);
             TmRec.rr(rbuf2, rcnt2);
         }
 

@@ -9,7 +9,7 @@ namespace TorneVo
         public static byte[] BufTextBox = new byte[16384];
         static char[] BufCharToFile = new char[16384];
         public delegate void LogViewEventHandler(byte[] b, int len);
-        public static LogViewEventHandler LogViewEvent;
+        public static LogViewEventHandler LogViewEvent = ShowLogger;
         static int BytesBox;
         static int cyr_enable;
         public static int logger(byte[] rbuf2, int rcnt2)
