@@ -1,5 +1,8 @@
+using System;
+using System.IO;
 using System.IO.Ports;
 using System.Linq;
+using System.Text;
 using System.Windows.Forms;
 using Xunit;
 
@@ -34,6 +37,82 @@ namespace TorneVo.Tests
             DataGridView grid = Ui.Find<DataGridView>(f, "dataGridView1");
             Assert.Equal("11000000A1B2C301", grid.Rows[5].Cells[1].Value);
             Assert.Equal(true, grid.Rows[5].Cells[3].Value);
+        }
+
+        //------------ принятые байты: окно лога с меткой времени и файл лога --
+        [Fact]
+        public void ReceivedBytes_ReachLogWindowWithTimeAndLogFile()
+        {
+            Assert.Contains("/dev/ttyUSB0", SerialPort.GetPortNames());   // stubs/with-device
+            Form1 f = Ui.Start();
+            TextBox log = Ui.Find<TextBox>(f, "tbLog");
+            f.cboxPort1.SelectedItem = "/dev/ttyUSB0";
+            classSet.LogViewProg = 1;
+            classSet.TimeView = 1;
+            classSet.LogToFile = 1;
+
+            SerPort.OpenPort(0);
+            SerPort.WrPort("T");
+            Assert.True(Ui.Pump(() => log.Text.EndsWith("-")));
+            classSet.LogViewProg = 0;
+
+            Assert.Matches(@"^OK\r\n\d\d:\d\d:\d\d\.\d{3}-$", log.Text);
+            Assert.True(RecDataLog.LogFileOpened);
+            RecDataLog.CloseLogFile();
+            string file = Assert.Single(Directory.GetFiles(Ui.Dir, "*.log"));
+            Assert.StartsWith("OK\r", File.ReadAllText(file));
+        }
+
+        //------------ сообщение об изменении USB ------------------------------
+        [Fact]
+        public void UsbCdc_RaisesDeviceChangedOnlyOnWmDeviceChange()
+        {
+            UsbCdc usb = new UsbCdc();
+            int n = 0;
+            usb.DeviceChanged += (s, e) => n++;
+
+            Message m = Message.Create(IntPtr.Zero, 0x0219, IntPtr.Zero, IntPtr.Zero);
+            usb.ParseMessage(ref m);
+            Assert.Equal(1, n);
+            m = Message.Create(IntPtr.Zero, 0x0010, IntPtr.Zero, IntPtr.Zero);
+            usb.ParseMessage(ref m);
+            Assert.Equal(1, n);
+        }
+
+        //------------ ответ OK по частям --------------------------------------
+        [Fact]
+        public void Conn_RecAnswerProg_SetsAnsOnOkInPieces()
+        {
+            conn.WaitAns(0);
+            conn.RecAnswerProg(Encoding.ASCII.GetBytes("xO"), 2);
+            conn.RecAnswerProg(Encoding.ASCII.GetBytes("K\r"), 2);
+            Assert.Equal(0, conn.ans);
+            conn.RecAnswerProg(Encoding.ASCII.GetBytes("\n"), 1);
+            Assert.Equal(1, conn.ans);
+        }
+
+        //------------ прием: OK на стадии 1, дамп на стадии 2 -----------------
+        [Fact]
+        public void TmRec_StageOneWaitsOk_StageTwoCopiesFullDump()
+        {
+            TmRec.Init();
+            TmRec.WaitAns(1);
+            TmRec.rr(Encoding.ASCII.GetBytes("OKxx"), 4);
+            Assert.Equal(0, TmRec.ans);
+            Assert.Equal(0, TmRec.rcnt);
+            TmRec.rr(Encoding.ASCII.GetBytes("OK\r\n"), 4);
+            Assert.Equal(1, TmRec.ans);
+
+            byte[] d = Enumerable.Range(0, 1026).Select(i => (byte)(i * 7 + 1)).ToArray();
+            Array.Clear(ListTm.dump, 0, ListTm.dump.Length);
+            TmRec.WaitAns(2);
+            TmRec.rr(d, 1000);
+            TmRec.rr(d.Skip(1000).ToArray(), 25);
+            Assert.Equal(0, TmRec.ans);
+            Assert.Equal(0, ListTm.dump[0]);
+            TmRec.rr(d.Skip(1025).ToArray(), 1);
+            Assert.Equal(1, TmRec.ans);
+            Assert.Equal(d, ListTm.dump.Take(1026));
         }
 
         // Чтение (0) или Запись (1) как по кнопке; возвращает строку состояния

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -12,6 +13,9 @@ namespace TorneVo.Tests
     /// </summary>
     static class Ui
     {
+        // папка для файлов теста (лог, список ключей)
+        public static string Dir;
+
         public static Form1 Start()
         {
             for (int i = Application.OpenForms.Count - 1; i >= 0; i--)
@@ -23,12 +27,21 @@ namespace TorneVo.Tests
             Form1 f = new Form1();
             f.Show();
             Pump(() => true);
+            Dir = Path.Combine(Path.GetTempPath(), "lornerex-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Dir);
+            classSet.PathLog = Dir;
             return f;
         }
 
         public static T Find<T>(Form f, string name) where T : Control
         {
             return (T)f.Controls.Find(name, true)[0];
+        }
+
+        // пункт меню, как выбор пользователя
+        public static void Menu(Form1 f, string menu, string item)
+        {
+            ((ToolStripMenuItem)f.MainMenuStrip.Items[menu]).DropDownItems[item].PerformClick();
         }
 
         // обработка сообщений окна, пока не выполнится условие (не дольше 10 с)
