@@ -4,6 +4,7 @@ using Xunit;
 
 namespace TorneVo.Tests
 {
+    [Collection("Program")]
     public class DialogTests
     {
         //------------ настройки: Сохранить, затем реестр ----------------------

@@ -8,6 +8,7 @@ using Xunit;
 
 namespace TorneVo.Tests
 {
+    [Collection("Program")]
     public class ExchangeTests
     {
         //------------ запись ключей в контроллер и чтение обратно -------------

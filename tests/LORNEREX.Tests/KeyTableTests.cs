@@ -7,6 +7,7 @@ using Xunit;
 
 namespace TorneVo.Tests
 {
+    [Collection("Program")]
     public class KeyTableTests
     {
         const string Key1 = "4E00001234567801";

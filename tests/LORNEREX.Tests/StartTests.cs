@@ -3,6 +3,7 @@ using Xunit;
 
 namespace TorneVo.Tests
 {
+    [Collection("Program")]
     public class StartTests
     {
         //------------ запуск: главное окно с таблицей, устройствами и портами -

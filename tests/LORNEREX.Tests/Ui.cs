@@ -1,13 +1,53 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Threading;
 using System.Windows.Forms;
+using Microsoft.Win32;
 using Xunit;
-
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace TorneVo.Tests
 {
+    /// <summary>
+    /// Тесты идут по одному; настройки программы в реестре после них возвращаются
+    /// </summary>
+    [CollectionDefinition("Program")]
+    public class ProgramCollection : ICollectionFixture<RegBackup>
+    {
+    }
+
+    public class RegBackup : IDisposable
+    {
+        private Dictionary<string, object> values = new Dictionary<string, object>();
+        private Dictionary<string, RegistryValueKind> kinds = new Dictionary<string, RegistryValueKind>();
+
+        public RegBackup()
+        {
+            using (RegistryKey key = Registry.CurrentUser.OpenSubKey(const_app.strRegKey))
+            {
+                foreach (string name in key == null ? new string[0] : key.GetValueNames())
+                {
+                    values[name] = key.GetValue(name);
+                    kinds[name] = key.GetValueKind(name);
+                }
+            }
+        }
+
+        public void Dispose()
+        {
+            Registry.CurrentUser.DeleteSubKeyTree(const_app.strRegKey, false);
+            if (values.Count == 0)
+                return;
+            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(const_app.strRegKey))
+            {
+                foreach (string name in values.Keys)
+                {
+                    key.SetValue(name, values[name], kinds[name]);
+                }
+            }
+        }
+    }
+
     /// <summary>
     /// Запуск главного окна так, как его запускает программа
     /// </summary>
