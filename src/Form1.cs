@@ -111,7 +111,7 @@ namespace TorneVo
         {
             int row = e.RowIndex;
 
-            if (row < 0 || dtTm == null)
+            if (row < 0)
             {
                 return;
             }
