@@ -34,6 +34,7 @@ namespace TorneVo
             this.menuAbout = new System.Windows.Forms.ToolStripMenuItem();
             this.label1 = new System.Windows.Forms.Label();
             this.cboxPort1 = new System.Windows.Forms.ComboBox();
+            this.label2 = new System.Windows.Forms.Label();
             this.cboxDev = new System.Windows.Forms.ComboBox();
             this.btnRead = new System.Windows.Forms.Button();
             this.btnWrite = new System.Windows.Forms.Button();
@@ -184,15 +185,23 @@ namespace TorneVo
             this.cboxPort1.TabIndex = 2;
             this.cboxPort1.SelectedIndexChanged += new System.EventHandler(this.cboxPort1_SelectedIndexChanged);
             // 
+            // label2
+            // 
+            this.label2.AutoSize = true;
+            this.label2.Location = new System.Drawing.Point(190, 35);
+            this.label2.Name = "label2";
+            this.label2.Size = new System.Drawing.Size(67, 13);
+            this.label2.TabIndex = 9;
+            this.label2.Text = "Устройство:";
+            // 
             // cboxDev
             // 
             this.cboxDev.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cboxDev.FormattingEnabled = true;
-            this.cboxDev.Location = new System.Drawing.Point(190, 32);
+            this.cboxDev.Location = new System.Drawing.Point(263, 32);
             this.cboxDev.Name = "cboxDev";
             this.cboxDev.Size = new System.Drawing.Size(80, 21);
             this.cboxDev.TabIndex = 3;
-            this.cboxDev.Visible = false;
             this.cboxDev.SelectedIndexChanged += new System.EventHandler(this.cboxDev_SelectedIndexChanged);
             // 
             // btnRead
@@ -299,6 +308,7 @@ namespace TorneVo
             this.Controls.Add(this.btnWrite);
             this.Controls.Add(this.btnRead);
             this.Controls.Add(this.cboxDev);
+            this.Controls.Add(this.label2);
             this.Controls.Add(this.cboxPort1);
             this.Controls.Add(this.label1);
             this.Controls.Add(this.menuStrip1);
@@ -335,6 +345,7 @@ namespace TorneVo
         private System.Windows.Forms.ToolStripMenuItem menuAbout;
         private System.Windows.Forms.Label label1;
         public System.Windows.Forms.ComboBox cboxPort1;
+        private System.Windows.Forms.Label label2;
         public System.Windows.Forms.ComboBox cboxDev;
         private System.Windows.Forms.Button btnRead;
         private System.Windows.Forms.Button btnWrite;

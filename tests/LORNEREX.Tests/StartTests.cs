@@ -20,5 +20,22 @@ namespace TorneVo.Tests
             Assert.Equal(8, f.cboxDev.Items.Count);
             Assert.NotEmpty(f.cboxPort1.Items);
         }
+
+        //------------ выбор устройства сохраняется и возвращается при запуске -
+        [Fact]
+        public void DeviceChoice_KeptAfterRestart()
+        {
+            Form1 f = Ui.Start();
+            Assert.True(f.cboxDev.Visible);
+
+            f.cboxDev.SelectedItem = "STM";
+            Assert.Equal((int)Devices.Dev.P_STM, classSet.IndexOfDevice);
+            Ui.Menu(f, "menuFile", "menuExit");
+            Assert.False(f.Visible);
+
+            classSet.IndexOfDevice = 0;
+            f = Ui.Start();
+            Assert.Equal("STM", f.cboxDev.SelectedItem);
+        }
     }
 }
