@@ -58,6 +58,12 @@ namespace TorneVo
                 if (r == DialogResult.Yes)
                 {
                     SaveTm(false);
+                    // файл не выбран или не записан: ключи не сохранены, окно не закрываем
+                    if (ListTm.Changed())
+                    {
+                        e.Cancel = true;
+                        return;
+                    }
                 }
             }
             if (WindowState == FormWindowState.Normal)

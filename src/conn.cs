@@ -286,7 +286,7 @@ static class conn
         string sDevice = "unknown";
         int er = 0;
 
-        if (strDeviceFact != "" )
+        if (!String.IsNullOrEmpty(strDeviceFact))
         {
             if (strDeviceFact.Length > 18)
             {

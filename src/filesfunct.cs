@@ -33,7 +33,7 @@ namespace TorneVo
                     strNameFile = openFileDialog1.FileName;
                     
                     shortNameFile = strNameFile.Substring(strNameFile.LastIndexOf('\\') + 1);
-                    extendNameFile = strNameFile.Substring(strNameFile.LastIndexOf('.') + 1);
+                    extendNameFile = strNameFile.LastIndexOf('.') < 0 ? "" : strNameFile.Substring(strNameFile.LastIndexOf('.') + 1);
                     
                     FileChoised = 1;           // признак того что выбран свой файл
                 }

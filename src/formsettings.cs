@@ -49,6 +49,12 @@ namespace TorneVo
 
         private void btnSave_Click(object sender, EventArgs e)
         {
+            // путь, введенный в поле вручную
+            if (tb1.Text != set1.pathlog)
+            {
+                set1.pathlog = tb1.Text;
+                setChanged = true;
+            }
             if (setChanged)
             {
                 set1.restart = 1;
@@ -172,6 +178,8 @@ namespace TorneVo
                 label1.Visible = false;
                 label2.Text = "Папка для фото:";
             }
+            // заполнение полей при загрузке - не изменение настроек
+            setChanged = false;
         }
 
         private void comboBox1_SelectedIndexChanged(object sender, EventArgs e)

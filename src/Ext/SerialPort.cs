@@ -133,9 +133,9 @@ namespace TorneVo
                 rcnt1 = rbytes;
             try
             {
-                serPort.Read(rbuf1, 0, rcnt1);
+                rcnt1 = serPort.Read(rbuf1, 0, rcnt1);
             }
-            catch { }
+            catch { return; }
             for (int i = 0; i < rcnt1; i++)
             {
                 rbuf2[i] = rbuf1[i];

@@ -1,3 +1,4 @@
+using System.IO;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using Xunit;
@@ -7,11 +8,12 @@ namespace TorneVo.Tests
     [Collection("Program")]
     public class DialogTests
     {
-        //------------ настройки: Сохранить, затем реестр ----------------------
+        //------------ настройки: папка введена, Сохранить, затем реестр -------
         [Fact]
-        public void Settings_SaveSetsRestartKeepsValues_RegistryGivesThemBack()
+        public void Settings_SaveTypedFolderSetsRestartKeepsValues_RegistryGivesThemBack()
         {
             Ui.Start();
+            string dir = Path.Combine(Ui.Dir, "log");
             classSet.Restart = 0;
             classSet.LogToFile = 1;
             classSet.BaudOfPort = 57600;
@@ -19,11 +21,13 @@ namespace TorneVo.Tests
             using (FormSettings fs = new FormSettings())
             {
                 fs.Show();
-                Assert.Equal(Ui.Dir, Ui.Find<TextBox>(fs, "tb1").Text);
+                TextBox tb1 = Ui.Find<TextBox>(fs, "tb1");
+                Assert.Equal(Ui.Dir, tb1.Text);
+                tb1.Text = dir;
                 Ui.Find<Button>(fs, "btnSave").PerformClick();
             }
             Assert.Equal(1, classSet.Restart);
-            Assert.Equal(Ui.Dir, classSet.PathLog);
+            Assert.Equal(dir, classSet.PathLog);
             Assert.Equal(1, classSet.LogToFile);
             Assert.Equal(57600, classSet.BaudOfPort);
 
@@ -32,7 +36,7 @@ namespace TorneVo.Tests
             classSet.LogToFile = 0;
             classSet.BaudOfPort = 0;
             FormReg.LoadReg();
-            Assert.Equal(Ui.Dir, classSet.PathLog);
+            Assert.Equal(dir, classSet.PathLog);
             Assert.Equal(1, classSet.LogToFile);
             Assert.Equal(57600, classSet.BaudOfPort);
         }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.IO.Ports;
 using System.Linq;
@@ -64,6 +65,20 @@ namespace TorneVo.Tests
             Assert.StartsWith("OK\r", File.ReadAllText(file));
         }
 
+        //------------ файл изображения не открылся, затем конец изображения --
+        [Fact]
+        public void ImageToFile_OpenFailed_EndOfImageDoesNotThrow()
+        {
+            byte[] b = { 0xFF, 0xD8 };
+            classSet.PathLog = Path.Combine(Path.GetTempPath(), "lornerex-" + Guid.NewGuid().ToString("N"));   // нет такой папки
+
+            List<string> shown = Ui.Answer(() => RecDataLog.ImageToFile(b, 2, 1), DialogResult.OK);
+            Assert.StartsWith("error: ", Assert.Single(shown));
+            Assert.False(RecDataLog.ImageFileOpened);
+            RecDataLog.ImageToFile(b, 0, 2);
+            Assert.False(RecDataLog.ImageFileOpened);
+        }
+
         //------------ сообщение об изменении USB ------------------------------
         [Fact]
         public void UsbCdc_RaisesDeviceChangedOnlyOnWmDeviceChange()
@@ -90,6 +105,20 @@ namespace TorneVo.Tests
             Assert.Equal(0, conn.ans);
             conn.RecAnswerProg(Encoding.ASCII.GetBytes("\n"), 1);
             Assert.Equal(1, conn.ans);
+        }
+
+        //------------ проверка устройства без ответа идентификации ------------
+        [Fact]
+        public void Conn_CheckDevAndFile_NoIdAnswer_ReportsUnknownDevice()
+        {
+            int r = 1;
+            conn.strDeviceFact = null;
+            conn.dg2010 = 0;
+            conn.strNameDevice = "2128        12";
+
+            List<string> shown = Ui.Answer(() => r = conn.CheckDevAndFile(), DialogResult.OK);
+            Assert.Equal(0, r);
+            Assert.Equal(new[] { "Этот файл прошивки не подходит. Файл для 2128v12, устройство - unknown" }, shown);
         }
 
         //------------ прием: OK на стадии 1, дамп на стадии 2 -----------------

@@ -91,6 +91,7 @@ namespace TorneVo.Tests
 
             Assert.Equal(1, TmFile.List2Txt(name, ListTm.listTm));
             Assert.StartsWith("1;" + Key1 + ";1;0\r\n2;;0;0\r\n", File.ReadAllText(name));
+            File.AppendAllText(name, "\r\n");          // пустая строка в конце после правки вручную
             ListTm.DeleteAll();
             ListTm.FromFile(name);
 
@@ -102,6 +103,28 @@ namespace TorneVo.Tests
             Assert.Equal("", ListTm.listTm[1].strKey);
             Assert.Equal(Key2, Ui.Find<DataGridView>(f, "dataGridView1").Rows[63].Cells[1].Value);
             Assert.False(ListTm.Changed());
+        }
+
+        //------------ выход с измененными ключами: Да, сохранение отменено ---
+        [Fact]
+        public void Exit_SaveCancelled_KeepsWindowAndKeys()
+        {
+            Form1 f = Ui.Start();
+            FilesFunct.strNameFile = "";
+            ListTm.listTm[0].strKey = Key1;
+
+            List<string> shown = Ui.Answer(() => Ui.Menu(f, "menuFile", "menuExit"), DialogResult.Yes, DialogResult.Cancel);
+            Assert.Equal(2, shown.Count);
+            Assert.Equal("Ключи изменены. Сохранить?", shown[0]);
+            Assert.True(f.Visible);
+            Assert.True(ListTm.Changed());
+
+            // файл уже выбран: ключи записаны, окно закрыто
+            FilesFunct.strNameFile = Path.Combine(Ui.Dir, "keys.txt");
+            Ui.Answer(() => Ui.Menu(f, "menuFile", "menuExit"), DialogResult.Yes);
+            Assert.False(f.Visible);
+            Assert.StartsWith("1;" + Key1 + ";0;0\r\n", File.ReadAllText(FilesFunct.strNameFile));
+            FilesFunct.strNameFile = "";
         }
 
         //------------ дамп: тип ключа в первом байте записи, CRC -------------

@@ -1,6 +1,8 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Win32;
@@ -82,6 +84,35 @@ namespace TorneVo.Tests
         public static void Menu(Form1 f, string menu, string item)
         {
             ((ToolStripMenuItem)f.MainMenuStrip.Items[menu]).DropDownItems[item].PerformClick();
+        }
+
+        // действие, во время которого пользователь отвечает answers на окна
+        // сообщений и диалоги по порядку; возвращает их тексты (у диалога - заголовок)
+        public static List<string> Answer(Action act, params DialogResult[] answers)
+        {
+            List<string> shown = new List<string>();
+            List<Form> done = new List<Form>();
+
+            using (System.Windows.Forms.Timer t = new System.Windows.Forms.Timer())
+            {
+                t.Interval = 50;
+                t.Tick += (s, e) =>
+                {
+                    foreach (Form f in new ArrayList(Application.OpenForms))
+                    {
+                        if (f.Modal && !done.Contains(f) && done.Count < answers.Length)
+                        {
+                            FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                            shown.Add(text != null ? (string)text.GetValue(f) : f.Text);
+                            f.DialogResult = answers[done.Count];
+                            done.Add(f);
+                        }
+                    }
+                };
+                t.Start();
+                act();
+            }
+            return shown;
         }
 
         // обработка сообщений окна, пока не выполнится условие (не дольше 10 с)

@@ -77,6 +77,8 @@ namespace TorneVo
                 SerPort.WrPort(buf, conn.numbyte_in_packet, 0, 0);
                 bgworkProg.ReportProgress(i);
             }
+            if (e.Cancel)
+                return (0);
             TmRec.WaitAns(1);
             for (j = 0; j < 2; j++)
             {

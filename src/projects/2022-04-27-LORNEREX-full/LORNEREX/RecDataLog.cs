@@ -108,7 +108,7 @@ namespace TorneVo
 
         public static void CloseImageFile()
         {
-            fs_img.Close();
+            if (ImageFileOpened) fs_img.Close();
             ImageFileOpened = false;
         }
 
@@ -132,7 +132,7 @@ namespace TorneVo
             }
             if (start == 2)
             {
-                fs_img.Close();
+                if (ImageFileOpened) fs_img.Close();
                 ImageFileOpened = false;
             }
         }

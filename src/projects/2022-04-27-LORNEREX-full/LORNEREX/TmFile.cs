@@ -112,6 +112,7 @@ namespace TorneVo
             if (lf > maxLen)
             {
                 MessageBox.Show("не такой файл");
+                fs.Close();
                 return 0;
             }
             len_b = (int)lf;
@@ -125,7 +126,7 @@ namespace TorneVo
                 if (buf[k] == 0x0A)
                 {
                     i++;
-                    if (i > maxUser) break;
+                    if (i >= maxUser) break;
                     pos[i] = k + 1;
                 }
                 if (buf[k] == 0) break;
