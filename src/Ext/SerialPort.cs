@@ -11,16 +11,16 @@ namespace TorneVo
     {
         public static SerialPort serPort = new SerialPort();
         private static Form1 sp = new Form1();
-        public static int busyWim;
+        public static int busyWmi;
         public static int busyReg;
         public static int busyPortOC ;
-        private static int wimX;
+        private static int wmiX;
         private static String nvVendor = "USB\\VID_2892&PID_00";
         private static String nvPort;
         public static bool opened ;
         public static byte[] rbuf1 = new byte[4096];
         public static byte[] rbuf2 = new byte[4096];
-        private static object lockerPortWim = new Object();
+        private static object lockerPortWmi = new Object();
 
         public delegate void PortEventHandler(string s);
         public static PortEventHandler PortEvent;
@@ -36,7 +36,7 @@ namespace TorneVo
             int k = 0;
             int n1 = 0;
             nvPort = "";
-            portWim2();
+            portWmi2();
             f1.cboxPort1.Items.Clear();
             foreach (string s in ports)
             {
@@ -87,11 +87,11 @@ namespace TorneVo
             cboxPortInit(f1);
             serPort.PortName = classSet.portName;
             serPort.BaudRate = classSet.BaudOfPort;
-            busyWim = 0;
+            busyWmi = 0;
             busyReg = 0;
             busyPortOC = 0;
             opened = false;
-            wimX = 0;
+            wmiX = 0;
         }
 
         private static void StatusPort(string s)
@@ -203,7 +203,7 @@ namespace TorneVo
             }
             if (serPort.IsOpen)
             {
-                GetPortWim();
+                GetPortWmi();
                 PortLog.PrgLog("\r\n opened port: " + classSet.portName, 0, 1);
                 StatusPort("open");
                 opened = true;
@@ -264,7 +264,7 @@ namespace TorneVo
             }
             if (serPort.IsOpen)
             {
-                GetPortWim();
+                GetPortWmi();
                 PortLog.PrgLog("\r\n opened port: " + classSet.portName, 0, 1);
                 StatusPort("open");
                 opened = true;
@@ -434,7 +434,7 @@ namespace TorneVo
         }
 
         //------------------------
-        public static void GetPortWim()
+        public static void GetPortWmi()
         {
             String ss = "SELECT * FROM Win32_SerialPort";
             String sPorts = "";
@@ -448,11 +448,11 @@ namespace TorneVo
             int nv = 0;
             int si = 0;
 
-            if (busyWim != 0)
+            if (busyWmi != 0)
             {
                 return;
             }
-            busyWim = 3;
+            busyWmi = 3;
             conn.UsbPortOpened = 0;
             conn.UsbSilicon = 0;
             ManagementObjectSearcher searcher = new ManagementObjectSearcher(ss);
@@ -505,7 +505,7 @@ namespace TorneVo
                     conn.UsbSilicon = 1;
                 }
             }
-            busyWim = 0;
+            busyWmi = 0;
         }
 
         public static Boolean portReg()
@@ -542,7 +542,7 @@ namespace TorneVo
             busyReg = 0;
             return r;
         }
-        public static Boolean portWim()
+        public static Boolean portWmi()
         {
             String ss = "SELECT DeviceID FROM Win32_SerialPort";
             Boolean r = false;
@@ -564,7 +564,7 @@ namespace TorneVo
             }
             return r;
         }
-        public static Boolean portWim4()
+        public static Boolean portWmi4()
         {
             String ss = "SELECT DeviceID FROM Win32_SerialPort";
             Boolean r = false;
@@ -586,7 +586,7 @@ namespace TorneVo
             }
             return r;
         }
-        public static Boolean portWim5()
+        public static Boolean portWmi5()
         {
             String ss = "SELECT DeviceID FROM Win32_SerialPort";
             Boolean r = false;
@@ -609,7 +609,7 @@ namespace TorneVo
             }
             return r;
         }
-        public static Boolean portWim2()
+        public static Boolean portWmi2()
         {
             String ss = "SELECT * FROM Win32_SerialPort";
             Boolean r = false;
@@ -758,18 +758,18 @@ namespace TorneVo
 
             if (conn.UsbPortOpened == 1)
             {
-                if (portWim() == false)
+                if (portWmi() == false)
                 {
                     CloseComPort();
                     conn.UsbPortOpened = 2;
                     conn.msg = 1;
-                    wimX = 0;
+                    wmiX = 0;
                 }
             }
             else if (conn.UsbPortOpened == 2)
             {
                 conn.UsbPortOpened = 3;
-                open = portWim4();
+                open = portWmi4();
                 if ( open )
                 {
                     n = OpenPortFromMsg();
@@ -789,7 +789,7 @@ namespace TorneVo
             }
             else if (conn.UsbPortOpened == 3)
             {
-                open = portWim5();
+                open = portWmi5();
                 if (open)
                 {
                     n = OpenPortFromMsg();
@@ -809,7 +809,7 @@ namespace TorneVo
             }
             else if (conn.UsbPortOpened == 0 && !opened)
             {
-                if (portWim2())
+                if (portWmi2())
                 {
                     classSet.portName = nvPort;
                     serPort.PortName = classSet.portName;
@@ -818,5 +818,5 @@ namespace TorneVo
                 }
             }
         }
-    } // class SerPArt
+    } // class SerPort
 } // namespace
