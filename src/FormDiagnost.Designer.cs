@@ -207,7 +207,7 @@ namespace TorneVo
             this.cb_tlm1.TabIndex = 15;
             this.cb_tlm1.Text = "tlm1";
             this.cb_tlm1.UseVisualStyleBackColor = true;
-            this.cb_tlm1.CheckedChanged += new System.EventHandler(this.checkBox5_CheckedChanged);
+            this.cb_tlm1.CheckedChanged += new System.EventHandler(this.cb_tlm1_CheckedChanged);
             // 
             // cb_tlm11
             // 
@@ -218,7 +218,7 @@ namespace TorneVo
             this.cb_tlm11.TabIndex = 16;
             this.cb_tlm11.Text = "tlm1_";
             this.cb_tlm11.UseVisualStyleBackColor = true;
-            this.cb_tlm11.CheckedChanged += new System.EventHandler(this.checkBox6_CheckedChanged);
+            this.cb_tlm11.CheckedChanged += new System.EventHandler(this.cb_tlm11_CheckedChanged);
             // 
             // cb_tlm2
             // 
@@ -229,7 +229,7 @@ namespace TorneVo
             this.cb_tlm2.TabIndex = 17;
             this.cb_tlm2.Text = "tlm2";
             this.cb_tlm2.UseVisualStyleBackColor = true;
-            this.cb_tlm2.CheckedChanged += new System.EventHandler(this.checkBox7_CheckedChanged);
+            this.cb_tlm2.CheckedChanged += new System.EventHandler(this.cb_tlm2_CheckedChanged);
             // 
             // cb_tlm21
             // 
@@ -240,7 +240,7 @@ namespace TorneVo
             this.cb_tlm21.TabIndex = 18;
             this.cb_tlm21.Text = "tlm2_";
             this.cb_tlm21.UseVisualStyleBackColor = true;
-            this.cb_tlm21.CheckedChanged += new System.EventHandler(this.checkBox8_CheckedChanged);
+            this.cb_tlm21.CheckedChanged += new System.EventHandler(this.cb_tlm21_CheckedChanged);
             // 
             // FormDiagnost
             // 

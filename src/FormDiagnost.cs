@@ -142,22 +142,22 @@ namespace TorneVo
             DiagUpdate();
         }
 
-        private void checkBox5_CheckedChanged(object sender, EventArgs e)
+        private void cb_tlm1_CheckedChanged(object sender, EventArgs e)
         {
             DiagUpdate();
         }
 
-        private void checkBox6_CheckedChanged(object sender, EventArgs e)
+        private void cb_tlm11_CheckedChanged(object sender, EventArgs e)
         {
             DiagUpdate();
         }
 
-        private void checkBox7_CheckedChanged(object sender, EventArgs e)
+        private void cb_tlm2_CheckedChanged(object sender, EventArgs e)
         {
             DiagUpdate();
         }
 
-        private void checkBox8_CheckedChanged(object sender, EventArgs e)
+        private void cb_tlm21_CheckedChanged(object sender, EventArgs e)
         {
             DiagUpdate();
         }

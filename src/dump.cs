@@ -103,9 +103,9 @@ namespace TorneVo
 
             // Проверка корректности дампа (по CRC)
             ushort crc = Crc.Crc16(buf, 0, sizeDump - 2);
-            ushort хcrc = (ushort) ((buf[sizeDump - 2] << 8) + buf[sizeDump - 1]);
+            ushort dumpCrc = (ushort) ((buf[sizeDump - 2] << 8) + buf[sizeDump - 1]);
             
-            if (crc != хcrc) return false;         // ошибка CRC, значит дамп неправильный
+            if (crc != dumpCrc) return false;         // ошибка CRC, значит дамп неправильный
 
             // Преобразуем дамп (записи по 16 байт) в список меток
             for (int k = 0; k < ListTm.maxUser; k++)

@@ -299,7 +299,7 @@ namespace TorneVo
             }
         }
 
-        private void cbLf_CheckedChanged(object sender, EventArgs e)
+        private void cboxLF_CheckedChanged(object sender, EventArgs e)
         {
             if (cboxLF.Checked)
             {
@@ -313,7 +313,7 @@ namespace TorneVo
             setChanged = true;
         }
 
-        private void cboxRecView_CheckedChanged(object sender, EventArgs e)
+        private void cboxLogView_CheckedChanged(object sender, EventArgs e)
         {
             if (cboxLogView.Checked)
             {
@@ -487,7 +487,7 @@ namespace TorneVo
             this.toolTip1.SetToolTip(this.cboxLF, "Сохранять лог в файл");
             this.cboxLF.UseVisualStyleBackColor = true;
             this.cboxLF.Visible = false;
-            this.cboxLF.CheckedChanged += new System.EventHandler(this.cbLf_CheckedChanged);
+            this.cboxLF.CheckedChanged += new System.EventHandler(this.cboxLF_CheckedChanged);
             // 
             // cboxLogView
             // 
@@ -500,7 +500,7 @@ namespace TorneVo
             this.toolTip1.SetToolTip(this.cboxLogView, "Отображать ход программирования");
             this.cboxLogView.UseVisualStyleBackColor = true;
             this.cboxLogView.Visible = false;
-            this.cboxLogView.CheckedChanged += new System.EventHandler(this.cboxRecView_CheckedChanged);
+            this.cboxLogView.CheckedChanged += new System.EventHandler(this.cboxLogView_CheckedChanged);
             // 
             // comboBox1
             // 
