@@ -56,7 +56,6 @@ namespace TorneVo
 
             label1.Text = DbgLog.ToString();
 
-            int soft = (int)const_app.typeSoft;
         }
 
         private void button1_Click(object sender, EventArgs e)

@@ -110,7 +110,7 @@ namespace TorneVo
 
             if (col == 1)
             {
-                len1 = TorneVo.str.StrToByte(ref b, s);
+                len1 = str.StrToByte(ref b, s);
                 if (len1 > 16)
                 {
                     er = 1;
@@ -121,7 +121,7 @@ namespace TorneVo
                 len2 = 0;
                 for (i = 0; i < len1; i++)
                 {
-                    n = (int)b[i];
+                    n = b[i];
                     if (((n >= '0') && (n <= '9')) || ((n >= 'A') && (n <= 'F')))
                     {
                         c[len2] = (byte)n;
@@ -138,7 +138,7 @@ namespace TorneVo
                 }
                 if (er != 0)
                 {
-                    s1 = TorneVo.str.ByteToStr(c, len2);
+                    s1 = str.ByteToStr(c, len2);
                     dt.Rows[row][1] = s1;
                     if (TmDtEvent != null)
                         TmDtEvent(dt);

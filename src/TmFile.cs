@@ -12,7 +12,7 @@ namespace TorneVo
         {
             int l;
             byte[] cs = new Byte[256];
-            l = TorneVo.str.StrToByte(ref cs, s);
+            l = str.StrToByte(ref cs, s);
             fs.Position = p;
             for (int i = 0; i < l; i++)
                 fs.WriteByte(cs[i]);

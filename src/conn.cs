@@ -80,7 +80,7 @@ static class conn
 
         if (n == 5)
         {
-            int r1 = (int)rbuf[k++];
+            k++;
             if(rbuf[k++] != 'O') r = 0;
             if(rbuf[k++] != 'K') r = 0;
             if(rbuf[k++] != 0x0d) r = 0;
@@ -102,7 +102,7 @@ static class conn
 
         if (n == 5)
         {
-            int r1 = (int)rbuf[k++];
+            k++;
             if (rbuf[k++] != 'O') r = 0;
             if (rbuf[k++] != 'K') r = 0;
             if (rbuf[k++] != 0x0d) r = 0;
@@ -335,7 +335,7 @@ static class conn
 
         if (er != 0)
         {
-            string ss1, ss2;
+            string ss1;
             if (sDevice == "unknown")
             {
                 ss1 = sDevice;

@@ -7,10 +7,8 @@ static class str
 {
     public static int StrToByte(ref byte[] b, string s)
     {
-        int nr = 0;
-        nr = System.Text.Encoding.UTF8.GetByteCount(s);
-        byte[] b1 = new byte[nr];
-        b1 = System.Text.Encoding.UTF8.GetBytes(s);
+        int nr = System.Text.Encoding.UTF8.GetByteCount(s);
+        byte[] b1 = System.Text.Encoding.UTF8.GetBytes(s);
         for(int i=0; i<nr; i++)
             b[i] = b1[i];
 

@@ -69,7 +69,7 @@ namespace TorneVo
             // Если ждем дамп
             else if (rec_stage == 2)
             {
-                if (rcnt >= 1026)                     // Пришел дамп
+                if (rcnt >= Dump.sizeDump)            // Пришел дамп
                 {
                     str.strncpy3(ref ListTm.dump, rbuf, rcnt);
                     ans = 1;

@@ -178,15 +178,15 @@ namespace TorneVo
             {
                 serPort.Open();
             }
-            catch (IOException exception)
+            catch (IOException)
             {
                 sb = "1";
             }
-            catch (UnauthorizedAccessException exception)
+            catch (UnauthorizedAccessException)
             {
                 sb = "2";
             }
-            catch (InvalidOperationException exception)
+            catch (InvalidOperationException)
             {
             }
             busyPortOC = 0;
@@ -239,15 +239,15 @@ namespace TorneVo
             {
                 serPort.Open();
             }
-            catch (IOException exception)
+            catch (IOException)
             {
                 sb = "1";
             }
-            catch (UnauthorizedAccessException exception)
+            catch (UnauthorizedAccessException)
             {
                 sb = "2";
             }
-            catch (InvalidOperationException exception)
+            catch (InvalidOperationException)
             {
             }
             busyPortOC = 0;

@@ -18,7 +18,7 @@ namespace TorneVo
             int cnt;
             byte b;
             string  date_mks;
-            char[] date_c = new char[64];
+            char[] date_c;
             int date_cnt;
 
             BytesBox = 0;
@@ -64,9 +64,9 @@ namespace TorneVo
                             {
                                 for (cnt = 0; cnt < date_cnt; cnt++)
                                 {
-                                    BufCharToFile[i2++] = (char)date_c[cnt];
+                                    BufCharToFile[i2++] = date_c[cnt];
                                 }
-                                BufCharToFile[i2++] = (char)'-';
+                                BufCharToFile[i2++] = '-';
                             }
                         }
                         /* конец вывода времени */
