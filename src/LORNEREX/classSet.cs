@@ -23,7 +23,7 @@ namespace TorneVo
 
         public static string portName;  // имя выбранного com порта
         public static int BaudOfPort { get; set; }      // скорость com порта
-        public static int IndexOfDevice; // номер выбранного в комбобоксе девайса в порядке запис€ в пам€ть выбора
+        public static int IndexOfDevice; // номер выбранного в комбобоксе девайса в порядке запися в память выбора
         public static int LogView { get; set; } // показ данных в окне Log
         public static int LogViewProg { get; set; } // показ данных в окне Log
         public static int LogToFile { get; set; } // запись данных в лог файл
@@ -31,7 +31,7 @@ namespace TorneVo
         public static int TimeToFile { get; set; } // показывать време при записи заголовка пакета в файл
         public static int Restart { get; set; } // выполнить рестарт или нет
         public static int DGDbgLog { get; set; } // уровень вывода логгера скрытых функций
-        public static int RestoreBaud { get; set; } // регистр восстановлени€ прежнего баса
+        public static int RestoreBaud { get; set; } // регистр восстановления прежнего баса
         public static int UnPrint {get; set; } // непечатаемые символы в лог
         public static string PathLog; // путь к папке лога
         public static int LogPorts { get; set; } // запись вход. байтов в файл
