@@ -10,7 +10,6 @@ namespace TorneVo
     static class SerPort
     {
         public static SerialPort serPort = new SerialPort();
-        private static Form1 sp = new Form1();
         public static int busyWmi;
         public static int busyReg;
         public static int busyPortOC ;
