@@ -55,7 +55,6 @@ namespace TorneVo
             if ((DbgLog & 0x8000) != 0) cb_tlm21.Checked = true; else cb_tlm21.Checked = false;
 
             label1.Text = DbgLog.ToString();
-
         }
 
         private void button1_Click(object sender, EventArgs e)
